@@ -8,10 +8,10 @@ using Obravel.Storage.CAL;
 using Obravel.Storage.CAL.Services;
 
 MemcachedClient client = new MemcachedClient();
-// Key 1 gets versions 3 and 1, key 2 versions 4 and 2, newest first; each value is its version.
+// Inner key 1 gets versions 3 and 1, inner key 2 versions 4 and 2; each pair's key and value are its version.
 for (int key = 1; key <= 2; key++)
 {
-    StorageCache.Instance.Set(key, new[] { key + 2, key }.Select(v => new StoragePairCache { Key = key, Version = v, Value = new byte[] { (byte) v } }).ToList(), client);
+    StorageCache.Instance.Set(key, new[] { key + 2, key }.Select(v => new StoragePairCache { Key = v, Version = v, Value = new byte[] { (byte) v } }).ToList(), client);
 }
 IDictionary<long, byte[]> updatedValues;
 StorageCacheService.SyncStorage(int.Parse(args[0]), out updatedValues, client);

@@ -11,17 +11,16 @@ namespace Obravel.Storage.CAL.Tests
         private readonly MemcachedClient _client = new MemcachedClient();
 
         [Fact]
-        public void SyncStorageTakesTheFirstNewerPairOfEachList()
+        public void SyncStorageCollectsEveryPairNewerThanTheVersion()
         {
             Store(11, 5, 4, 3);
-            Store(12, 3, 1);
             IDictionary<long, byte[]> updatedValues;
             StorageCacheService.SyncStorage(3, out updatedValues, _client);
             // Emptied for the example.
             Store(11);
-            Store(12);
-            Assert.Equal(new byte[] { 5 }, updatedValues[11]);
-            Assert.False(updatedValues.ContainsKey(12));
+            Assert.Equal(new byte[] { 5 }, updatedValues[115]);
+            Assert.Equal(new byte[] { 4 }, updatedValues[114]);
+            Assert.False(updatedValues.ContainsKey(113));
         }
 
         [Fact]
@@ -33,7 +32,7 @@ namespace Obravel.Storage.CAL.Tests
 
         private void Store(long key, params int[] versions)
         {
-            StorageCache.Instance.Set(key, versions.Select(v => new StoragePairCache { Key = key, Version = v, Value = new byte[] { (byte) v } }).ToList(), _client);
+            StorageCache.Instance.Set(key, versions.Select(v => new StoragePairCache { Key = key * 10 + v, Version = v, Value = new byte[] { (byte) v } }).ToList(), _client);
         }
     }
 }

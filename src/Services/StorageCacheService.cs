@@ -30,8 +30,6 @@ namespace Obravel.Storage.CAL.Services
                         {
                             // Add throws if two lists yield the same Key.
                             updatedValues.Add(storagePair.Key, storagePair.Value);
-                            // Only the first newer pair in each list is taken.
-                            break;
                         }                               
                     }
                 }

@@ -9,7 +9,7 @@ namespace Obravel.Storage.CAL {
         /// Category number the base cache uses to keep these lists apart.
         /// </summary>
         protected override byte Key {
-            get { return (byte) 9; }
+            get { return 9; }
         }
 
         /// <summary>
